@@ -34,6 +34,13 @@ public class CreateTurret : MonoBehaviour
 			Game.turretCounter++;
 			
 			turretModel.transform.localScale = new Vector3(30f, 30f, 30f);
+			turretModel.GetComponent<TurretAI>().planeName = transform.name;
+			
+			if(transform.name == "txt_SamTurret")
+				turretModel.GetComponent<TurretAI>().typeOfTurret = 1;
+			else
+				turretModel.GetComponent<TurretAI>().typeOfTurret = 0;
+			
 			Vector3 turretPos = transform.root.position;
 			Quaternion turretRot = transform.root.rotation;
 			
@@ -48,13 +55,6 @@ public class CreateTurret : MonoBehaviour
 			
 			Balance.DecreaseBalance(turretPrice);
 			Game.Turrets.Add(turretModel);
-			
-			turretModel.GetComponent<TurretAI>().planeName = transform.name;
-			
-			if(transform.name == "txt_SamTurret")
-				turretModel.GetComponent<TurretAI>().typeOfTurret = 1;
-			else
-				turretModel.GetComponent<TurretAI>().typeOfTurret = 0;
 			
 			
 		}
