@@ -68,10 +68,8 @@ namespace UnityEngine
 
 		static void Act()
 		{
-			string before = scene;
 			Frame();
-			if (scene != before)
-				Frame();
+			Frame();
 		}
 
 		public static void Run(float seconds)
@@ -98,9 +96,11 @@ namespace UnityEngine
 					coroutines.Remove(c);
 				else
 					c.Next();
+			if (GUI.pressed != null)
+				Send("OnGUI");
+			GUI.pressed = null;
 			GUI.drawn.Clear();
 			Send("OnGUI");
-			GUI.pressed = null;
 			Input.down.Clear();
 			foreach (var d in doomed.Where(d => d.time <= Time.time).ToList())
 			{
