@@ -108,7 +108,7 @@ public static class Scenes
 		enemy.AddComponent<AttackerBehaviour>();
 		enemy.AddComponent<FollowWaypoint>().enabled = false;
 		enemy.AddComponent<DestroyEffect>().explosionEffect = Engine.Prefab(explosion);
-		enemy.AddComponent<Collider>();
+		enemy.AddComponent<Collider>().radius = 1;
 		enemy.AddComponent<Renderer>();
 		return Engine.Prefab(enemy);
 	}
@@ -133,7 +133,7 @@ public static class Scenes
 		foreach (Transform muzzle in ai.muzzles)
 			muzzle.localRotation = Quaternion.LookRotation(new Vector3(-1, 0, 0));
 		ai.bullet = bullet;
-		ai.speed = 30;
+		ai.speed = 50;
 		ai.rotateSpeed = 10;
 		ai.fireRate = fireRate;
 		ai.giventurretSTR = strength;
