@@ -128,7 +128,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void ATurretShootsEnemiesAndTheLastHitAdvancesTheWave()
+	public void ATurretShootsEnemiesAndTheLastKillAdvancesTheWave()
 	{
 		Start("Game");
 		BuildSam();
@@ -140,6 +140,25 @@ public class GameTests
 			Engine.Frame();
 		Engine.Frame();
 		Assert.Equal("CASH : 600$", Text("Cash"));
+		Start("Game");
+		Engine.Run(5.5f);
+		Hit(Game.Mohikans[0], 50);
+		Assert.Equal(1, Game.currentWave);
+		Engine.Run(2);
+		Hit(Game.Mohikans[0], 50);
+		Hit(Game.Mohikans[0], 10);
+		Assert.Equal(1, Game.currentWave);
+		Hit(Game.Mohikans[0], 50);
+		Assert.Equal(2, Game.currentWave);
+	}
+
+	static void Hit(GameObject enemy, float strength)
+	{
+		GameObject bullet = new GameObject("Bullet");
+		bullet.AddComponent<Bullet>().thisTurretSTR = strength;
+		bullet.AddComponent<Collider>();
+		bullet.transform.position = enemy.transform.position;
+		Engine.Frame();
 	}
 
 	[Fact]

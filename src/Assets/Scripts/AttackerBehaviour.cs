@@ -39,7 +39,7 @@ public class AttackerBehaviour : MonoBehaviour
 		{
 			whoShotMe = other.transform.root.gameObject;
 			whoShotMeStrenght = whoShotMe.GetComponent<Bullet>().thisTurretSTR;
-			if(Game.isWaveActive && Game.Mohikans.Count == 1 && Game.mode != "end")
+			if(Game.isWaveActive && Game.Mohikans.Count == 1 && Game.mode != "end" && Health <= 2*whoShotMeStrenght)
 			{
 				if(Game.currentWave == Game.totalWaves)
 					Game.mode = "end";

@@ -39,7 +39,6 @@ public class EnemySpawner : MonoBehaviour
 					guiWaveText.renderer.enabled = false;
 					
 					Initialize();
-					Game.isWaveActive = true;
 				break;
 				
 				case State.Setup:					
@@ -47,9 +46,11 @@ public class EnemySpawner : MonoBehaviour
 				break;
 				
 				case State.SpawnEnemy:					
-					for(int i=0; i<waveEnemyCount[Game.currentWave-1]; i++)
+					int count = waveEnemyCount[Game.currentWave-1];
+					for(int i=0; i<count; i++)
 					{						
 						SpawnEnemy();						
+						Game.isWaveActive = i == count-1;
 						yield return new WaitForSeconds(spawnDelay);						
 					}						
 				break;	
