@@ -37,9 +37,9 @@ wayPoint[8] = GameObject.Find("Waypoint_End").transform;
         transform.rotation = Quaternion.Slerp(transform.rotation, wayPointRot, Time.deltaTime * rotationSpeed);
 		
 		
-		Vector3 waypointIndir = wayPoint[currentWayPoint].position - transform.position;
+		Vector3 waypointDirection = wayPoint[currentWayPoint].position - transform.position;
 		
-		float dotWaypoint = Vector3.Dot(waypointIndir.normalized, transform.forward);
+		float dotWaypoint = Vector3.Dot(waypointDirection.normalized, transform.forward);
 		float newAccelerate = accelerate + dotWaypoint;
 		
 		transform.Translate(0, 0, Time.deltaTime * newAccelerate);
