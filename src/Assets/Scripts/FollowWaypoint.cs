@@ -23,7 +23,7 @@ wayPoint[8] = GameObject.Find("Waypoint_End").transform;
 }
 	void Update()
     {	
-		if(currentWayPoint == 9)
+		if(currentWayPoint == wayPoint.Length)
         {
             return;
         }
